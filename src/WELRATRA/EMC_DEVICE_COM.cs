@@ -1132,11 +1132,9 @@ namespace WELRATRA
                             }
                             else
                             {
-                                numGood = 0;
-                                // Only the base stream is rewound. StreamReader keeps its own
-                                // buffer, so the next ReadLine may still return buffered text
-                                // rather than the first line.
-                                lfile.BaseStream.Position = 0;
+                                // A record that is malformed or refused ends the transfer, so
+                                // the file fails.
+                                break;
                             }
                         }
                         // The result reflects only the last record sent, which is normally the

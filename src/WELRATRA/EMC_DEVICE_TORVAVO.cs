@@ -1833,6 +1833,15 @@ namespace WELRATRA
             } 
         }
 
+        /// <summary>
+        /// The energy accumulators of the widgets are the device's accumulators
+        /// </summary>
+        /// <returns></returns>
+        public override bool ClearEnergyAccumulators()
+        {
+            return ClearAccumulators();
+        }
+
 
         /// <summary>
         /// Forces the device to enter a soft bootloader that allows reception of firmware updates
@@ -1998,8 +2007,8 @@ namespace WELRATRA
 	        }
 	        else
 	        {
-		        // Large magnitudes are halved until they fit in 24 bits, raising e from 0.
-		        e = 0;
+		        // Large magnitudes are halved until they fit in 24 bits, raising e from 23.
+		        e = 23;
 		        while(ddata >= 0x01000000)//make mantissa be the most possible digits for this mantissa value
 		        {
 			        ddata /= 2;

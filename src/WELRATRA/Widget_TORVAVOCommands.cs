@@ -35,7 +35,7 @@ namespace WELRATRA
 
             buttonAutoReportingOn.Enabled = myDevice.supports_auto_reporting;
             buttonAutoReportingOff.Enabled = myDevice.supports_auto_reporting;
-            buttonBootLoader.Enabled = myDevice.supports_bootloader;
+            buttonBootLoader.Enabled = myDevice.supports_bootloader && checkBoxBootLoaderWarning.Checked;
         }
 
         private void Widget_TORVAVOCommands_Load(object sender, EventArgs e) {
