@@ -110,14 +110,14 @@ namespace WELRATRA
             // 
             this.textBoxFileName.Location = new System.Drawing.Point(72, 6);
             this.textBoxFileName.Name = "textBoxFileName";
-            this.textBoxFileName.Size = new System.Drawing.Size(405, 20);
+            this.textBoxFileName.Size = new System.Drawing.Size(330, 20);
             this.textBoxFileName.TabIndex = 1;
             // 
             // buttonBrowse
             // 
-            this.buttonBrowse.Location = new System.Drawing.Point(483, 4);
+            this.buttonBrowse.Location = new System.Drawing.Point(408, 4);
             this.buttonBrowse.Name = "buttonBrowse";
-            this.buttonBrowse.Size = new System.Drawing.Size(144, 23);
+            this.buttonBrowse.Size = new System.Drawing.Size(120, 23);
             this.buttonBrowse.TabIndex = 2;
             this.buttonBrowse.Text = "Browse...";
             this.buttonBrowse.UseVisualStyleBackColor = true;
@@ -125,9 +125,9 @@ namespace WELRATRA
             // 
             // buttonSend
             // 
-            this.buttonSend.Location = new System.Drawing.Point(483, 33);
+            this.buttonSend.Location = new System.Drawing.Point(408, 33);
             this.buttonSend.Name = "buttonSend";
-            this.buttonSend.Size = new System.Drawing.Size(144, 23);
+            this.buttonSend.Size = new System.Drawing.Size(120, 23);
             this.buttonSend.TabIndex = 3;
             this.buttonSend.Text = "Send To Boot Loader";
             this.buttonSend.UseVisualStyleBackColor = true;
@@ -147,7 +147,7 @@ namespace WELRATRA
             this.textBoxResponse.Location = new System.Drawing.Point(72, 35);
             this.textBoxResponse.Name = "textBoxResponse";
             this.textBoxResponse.ReadOnly = true;
-            this.textBoxResponse.Size = new System.Drawing.Size(405, 20);
+            this.textBoxResponse.Size = new System.Drawing.Size(330, 20);
             this.textBoxResponse.TabIndex = 5;
             // 
             // Widget_BootLoader

@@ -65,7 +65,7 @@ namespace WELRATRA
             this.textBoxAddress.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxAddress.Location = new System.Drawing.Point(3, 22);
             this.textBoxAddress.Name = "textBoxAddress";
-            this.textBoxAddress.Size = new System.Drawing.Size(159, 20);
+            this.textBoxAddress.Size = new System.Drawing.Size(136, 20);
             this.textBoxAddress.TabIndex = 1;
             this.textBoxAddress.Text = "0500";
             this.textBoxAddress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -77,7 +77,7 @@ namespace WELRATRA
             this.groupBoxRegister8.Controls.Add(this.buttonSetRegister8);
             this.groupBoxRegister8.Location = new System.Drawing.Point(3, 48);
             this.groupBoxRegister8.Name = "groupBoxRegister8";
-            this.groupBoxRegister8.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegister8.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegister8.TabIndex = 2;
             this.groupBoxRegister8.TabStop = false;
             this.groupBoxRegister8.Text = "8 Bit";
@@ -87,7 +87,7 @@ namespace WELRATRA
             this.textBoxRegister8.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegister8.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegister8.Name = "textBoxRegister8";
-            this.textBoxRegister8.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegister8.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegister8.TabIndex = 0;
             this.textBoxRegister8.Text = "0";
             this.textBoxRegister8.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -96,7 +96,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegister8.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegister8.Name = "buttonGetRegister8";
-            this.buttonGetRegister8.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegister8.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegister8.TabIndex = 1;
             this.buttonGetRegister8.Text = "Get 8";
             this.buttonGetRegister8.UseVisualStyleBackColor = true;
@@ -106,7 +106,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegister8.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegister8.Name = "buttonSetRegister8";
-            this.buttonSetRegister8.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegister8.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegister8.TabIndex = 2;
             this.buttonSetRegister8.Text = "Set 8";
             this.buttonSetRegister8.UseVisualStyleBackColor = true;
@@ -117,9 +117,9 @@ namespace WELRATRA
             this.groupBoxRegister16.Controls.Add(this.textBoxRegister16);
             this.groupBoxRegister16.Controls.Add(this.buttonGetRegister16);
             this.groupBoxRegister16.Controls.Add(this.buttonSetRegister16);
-            this.groupBoxRegister16.Location = new System.Drawing.Point(168, 48);
+            this.groupBoxRegister16.Location = new System.Drawing.Point(144, 48);
             this.groupBoxRegister16.Name = "groupBoxRegister16";
-            this.groupBoxRegister16.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegister16.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegister16.TabIndex = 3;
             this.groupBoxRegister16.TabStop = false;
             this.groupBoxRegister16.Text = "16 Bit";
@@ -129,7 +129,7 @@ namespace WELRATRA
             this.textBoxRegister16.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegister16.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegister16.Name = "textBoxRegister16";
-            this.textBoxRegister16.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegister16.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegister16.TabIndex = 0;
             this.textBoxRegister16.Text = "0";
             this.textBoxRegister16.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -138,7 +138,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegister16.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegister16.Name = "buttonGetRegister16";
-            this.buttonGetRegister16.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegister16.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegister16.TabIndex = 1;
             this.buttonGetRegister16.Text = "Get 16";
             this.buttonGetRegister16.UseVisualStyleBackColor = true;
@@ -148,7 +148,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegister16.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegister16.Name = "buttonSetRegister16";
-            this.buttonSetRegister16.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegister16.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegister16.TabIndex = 2;
             this.buttonSetRegister16.Text = "Set 16";
             this.buttonSetRegister16.UseVisualStyleBackColor = true;
@@ -159,9 +159,9 @@ namespace WELRATRA
             this.groupBoxRegister24.Controls.Add(this.textBoxRegister24);
             this.groupBoxRegister24.Controls.Add(this.buttonGetRegister24);
             this.groupBoxRegister24.Controls.Add(this.buttonSetRegister24);
-            this.groupBoxRegister24.Location = new System.Drawing.Point(333, 48);
+            this.groupBoxRegister24.Location = new System.Drawing.Point(285, 48);
             this.groupBoxRegister24.Name = "groupBoxRegister24";
-            this.groupBoxRegister24.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegister24.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegister24.TabIndex = 4;
             this.groupBoxRegister24.TabStop = false;
             this.groupBoxRegister24.Text = "24 Bit";
@@ -171,7 +171,7 @@ namespace WELRATRA
             this.textBoxRegister24.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegister24.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegister24.Name = "textBoxRegister24";
-            this.textBoxRegister24.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegister24.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegister24.TabIndex = 0;
             this.textBoxRegister24.Text = "0";
             this.textBoxRegister24.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -180,7 +180,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegister24.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegister24.Name = "buttonGetRegister24";
-            this.buttonGetRegister24.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegister24.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegister24.TabIndex = 1;
             this.buttonGetRegister24.Text = "Get 24";
             this.buttonGetRegister24.UseVisualStyleBackColor = true;
@@ -190,7 +190,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegister24.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegister24.Name = "buttonSetRegister24";
-            this.buttonSetRegister24.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegister24.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegister24.TabIndex = 2;
             this.buttonSetRegister24.Text = "Set 24";
             this.buttonSetRegister24.UseVisualStyleBackColor = true;
@@ -201,9 +201,9 @@ namespace WELRATRA
             this.groupBoxRegister32.Controls.Add(this.textBoxRegister32);
             this.groupBoxRegister32.Controls.Add(this.buttonGetRegister32);
             this.groupBoxRegister32.Controls.Add(this.buttonSetRegister32);
-            this.groupBoxRegister32.Location = new System.Drawing.Point(498, 48);
+            this.groupBoxRegister32.Location = new System.Drawing.Point(426, 48);
             this.groupBoxRegister32.Name = "groupBoxRegister32";
-            this.groupBoxRegister32.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegister32.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegister32.TabIndex = 5;
             this.groupBoxRegister32.TabStop = false;
             this.groupBoxRegister32.Text = "32 Bit";
@@ -213,7 +213,7 @@ namespace WELRATRA
             this.textBoxRegister32.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegister32.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegister32.Name = "textBoxRegister32";
-            this.textBoxRegister32.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegister32.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegister32.TabIndex = 0;
             this.textBoxRegister32.Text = "0";
             this.textBoxRegister32.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -222,7 +222,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegister32.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegister32.Name = "buttonGetRegister32";
-            this.buttonGetRegister32.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegister32.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegister32.TabIndex = 1;
             this.buttonGetRegister32.Text = "Get 32";
             this.buttonGetRegister32.UseVisualStyleBackColor = true;
@@ -232,7 +232,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegister32.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegister32.Name = "buttonSetRegister32";
-            this.buttonSetRegister32.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegister32.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegister32.TabIndex = 2;
             this.buttonSetRegister32.Text = "Set 32";
             this.buttonSetRegister32.UseVisualStyleBackColor = true;
@@ -243,9 +243,9 @@ namespace WELRATRA
             this.groupBoxRegister64.Controls.Add(this.textBoxRegister64);
             this.groupBoxRegister64.Controls.Add(this.buttonGetRegister64);
             this.groupBoxRegister64.Controls.Add(this.buttonSetRegister64);
-            this.groupBoxRegister64.Location = new System.Drawing.Point(663, 48);
+            this.groupBoxRegister64.Location = new System.Drawing.Point(567, 48);
             this.groupBoxRegister64.Name = "groupBoxRegister64";
-            this.groupBoxRegister64.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegister64.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegister64.TabIndex = 6;
             this.groupBoxRegister64.TabStop = false;
             this.groupBoxRegister64.Text = "64 Bit";
@@ -255,7 +255,7 @@ namespace WELRATRA
             this.textBoxRegister64.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegister64.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegister64.Name = "textBoxRegister64";
-            this.textBoxRegister64.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegister64.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegister64.TabIndex = 0;
             this.textBoxRegister64.Text = "0";
             this.textBoxRegister64.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -264,7 +264,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegister64.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegister64.Name = "buttonGetRegister64";
-            this.buttonGetRegister64.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegister64.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegister64.TabIndex = 1;
             this.buttonGetRegister64.Text = "Get 64";
             this.buttonGetRegister64.UseVisualStyleBackColor = true;
@@ -274,7 +274,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegister64.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegister64.Name = "buttonSetRegister64";
-            this.buttonSetRegister64.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegister64.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegister64.TabIndex = 2;
             this.buttonSetRegister64.Text = "Set 64";
             this.buttonSetRegister64.UseVisualStyleBackColor = true;
@@ -285,9 +285,9 @@ namespace WELRATRA
             this.groupBoxRegisterD.Controls.Add(this.textBoxRegisterD);
             this.groupBoxRegisterD.Controls.Add(this.buttonGetRegisterD);
             this.groupBoxRegisterD.Controls.Add(this.buttonSetRegisterD);
-            this.groupBoxRegisterD.Location = new System.Drawing.Point(828, 48);
+            this.groupBoxRegisterD.Location = new System.Drawing.Point(708, 48);
             this.groupBoxRegisterD.Name = "groupBoxRegisterD";
-            this.groupBoxRegisterD.Size = new System.Drawing.Size(159, 106);
+            this.groupBoxRegisterD.Size = new System.Drawing.Size(136, 106);
             this.groupBoxRegisterD.TabIndex = 7;
             this.groupBoxRegisterD.TabStop = false;
             this.groupBoxRegisterD.Text = "Double";
@@ -297,7 +297,7 @@ namespace WELRATRA
             this.textBoxRegisterD.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.textBoxRegisterD.Location = new System.Drawing.Point(6, 19);
             this.textBoxRegisterD.Name = "textBoxRegisterD";
-            this.textBoxRegisterD.Size = new System.Drawing.Size(147, 20);
+            this.textBoxRegisterD.Size = new System.Drawing.Size(124, 20);
             this.textBoxRegisterD.TabIndex = 0;
             this.textBoxRegisterD.Text = "0";
             this.textBoxRegisterD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -306,7 +306,7 @@ namespace WELRATRA
             // 
             this.buttonGetRegisterD.Location = new System.Drawing.Point(6, 45);
             this.buttonGetRegisterD.Name = "buttonGetRegisterD";
-            this.buttonGetRegisterD.Size = new System.Drawing.Size(147, 23);
+            this.buttonGetRegisterD.Size = new System.Drawing.Size(124, 23);
             this.buttonGetRegisterD.TabIndex = 1;
             this.buttonGetRegisterD.Text = "Get D";
             this.buttonGetRegisterD.UseVisualStyleBackColor = true;
@@ -316,7 +316,7 @@ namespace WELRATRA
             // 
             this.buttonSetRegisterD.Location = new System.Drawing.Point(6, 74);
             this.buttonSetRegisterD.Name = "buttonSetRegisterD";
-            this.buttonSetRegisterD.Size = new System.Drawing.Size(147, 23);
+            this.buttonSetRegisterD.Size = new System.Drawing.Size(124, 23);
             this.buttonSetRegisterD.TabIndex = 2;
             this.buttonSetRegisterD.Text = "Set D";
             this.buttonSetRegisterD.UseVisualStyleBackColor = true;
@@ -337,7 +337,7 @@ namespace WELRATRA
             this.textBoxResponse.Location = new System.Drawing.Point(3, 176);
             this.textBoxResponse.Name = "textBoxResponse";
             this.textBoxResponse.ReadOnly = true;
-            this.textBoxResponse.Size = new System.Drawing.Size(984, 20);
+            this.textBoxResponse.Size = new System.Drawing.Size(841, 20);
             this.textBoxResponse.TabIndex = 9;
             // 
             // Widget_GetSetRegister

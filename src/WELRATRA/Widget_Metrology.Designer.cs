@@ -35,7 +35,6 @@ namespace WELRATRA
             this.textBoxGetCF = new System.Windows.Forms.TextBox();
             this.buttonGetPH = new System.Windows.Forms.Button();
             this.textBoxGetPH = new System.Windows.Forms.TextBox();
-            this.groupBoxDevice = new System.Windows.Forms.GroupBox();
             this.buttonGetT = new System.Windows.Forms.Button();
             this.textBoxGetT = new System.Windows.Forms.TextBox();
             this.buttonGetLF = new System.Windows.Forms.Button();
@@ -43,13 +42,12 @@ namespace WELRATRA
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPhase)).BeginInit();
             this.groupBoxPower.SuspendLayout();
             this.groupBoxFactors.SuspendLayout();
-            this.groupBoxDevice.SuspendLayout();
             this.SuspendLayout();
             // 
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(236, 6);
+            this.label1.Location = new System.Drawing.Point(191, 6);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(74, 13);
             this.label1.TabIndex = 0;
@@ -64,7 +62,7 @@ namespace WELRATRA
             0,
             0});
             this.numericUpDownPhase.Name = "numericUpDownPhase";
-            this.numericUpDownPhase.Size = new System.Drawing.Size(538, 20);
+            this.numericUpDownPhase.Size = new System.Drawing.Size(456, 20);
             this.numericUpDownPhase.TabIndex = 1;
             this.numericUpDownPhase.ValueChanged += new System.EventHandler(this.numericUpDownPhase_ValueChanged);
             // 
@@ -82,7 +80,7 @@ namespace WELRATRA
             this.groupBoxPower.Controls.Add(this.textBoxGetS);
             this.groupBoxPower.Location = new System.Drawing.Point(3, 48);
             this.groupBoxPower.Name = "groupBoxPower";
-            this.groupBoxPower.Size = new System.Drawing.Size(538, 77);
+            this.groupBoxPower.Size = new System.Drawing.Size(456, 77);
             this.groupBoxPower.TabIndex = 2;
             this.groupBoxPower.TabStop = false;
             this.groupBoxPower.Text = "Power";
@@ -91,7 +89,7 @@ namespace WELRATRA
             // 
             this.buttonGetV.Location = new System.Drawing.Point(6, 19);
             this.buttonGetV.Name = "buttonGetV";
-            this.buttonGetV.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetV.Size = new System.Drawing.Size(84, 23);
             this.buttonGetV.TabIndex = 0;
             this.buttonGetV.Text = "Volts (V)";
             this.buttonGetV.UseVisualStyleBackColor = true;
@@ -103,16 +101,16 @@ namespace WELRATRA
             this.textBoxGetV.Location = new System.Drawing.Point(6, 50);
             this.textBoxGetV.Name = "textBoxGetV";
             this.textBoxGetV.ReadOnly = true;
-            this.textBoxGetV.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetV.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetV.TabIndex = 1;
             this.textBoxGetV.Text = "0";
             this.textBoxGetV.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetI
             // 
-            this.buttonGetI.Location = new System.Drawing.Point(112, 19);
+            this.buttonGetI.Location = new System.Drawing.Point(96, 19);
             this.buttonGetI.Name = "buttonGetI";
-            this.buttonGetI.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetI.Size = new System.Drawing.Size(84, 23);
             this.buttonGetI.TabIndex = 2;
             this.buttonGetI.Text = "Amps (I)";
             this.buttonGetI.UseVisualStyleBackColor = true;
@@ -121,19 +119,19 @@ namespace WELRATRA
             // textBoxGetI
             // 
             this.textBoxGetI.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetI.Location = new System.Drawing.Point(112, 50);
+            this.textBoxGetI.Location = new System.Drawing.Point(96, 50);
             this.textBoxGetI.Name = "textBoxGetI";
             this.textBoxGetI.ReadOnly = true;
-            this.textBoxGetI.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetI.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetI.TabIndex = 3;
             this.textBoxGetI.Text = "0";
             this.textBoxGetI.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetP
             // 
-            this.buttonGetP.Location = new System.Drawing.Point(218, 19);
+            this.buttonGetP.Location = new System.Drawing.Point(186, 19);
             this.buttonGetP.Name = "buttonGetP";
-            this.buttonGetP.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetP.Size = new System.Drawing.Size(84, 23);
             this.buttonGetP.TabIndex = 4;
             this.buttonGetP.Text = "Watts (P)";
             this.buttonGetP.UseVisualStyleBackColor = true;
@@ -142,19 +140,19 @@ namespace WELRATRA
             // textBoxGetP
             // 
             this.textBoxGetP.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetP.Location = new System.Drawing.Point(218, 50);
+            this.textBoxGetP.Location = new System.Drawing.Point(186, 50);
             this.textBoxGetP.Name = "textBoxGetP";
             this.textBoxGetP.ReadOnly = true;
-            this.textBoxGetP.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetP.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetP.TabIndex = 5;
             this.textBoxGetP.Text = "0";
             this.textBoxGetP.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetQ
             // 
-            this.buttonGetQ.Location = new System.Drawing.Point(324, 19);
+            this.buttonGetQ.Location = new System.Drawing.Point(276, 19);
             this.buttonGetQ.Name = "buttonGetQ";
-            this.buttonGetQ.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetQ.Size = new System.Drawing.Size(84, 23);
             this.buttonGetQ.TabIndex = 6;
             this.buttonGetQ.Text = "VAR (Q)";
             this.buttonGetQ.UseVisualStyleBackColor = true;
@@ -163,19 +161,19 @@ namespace WELRATRA
             // textBoxGetQ
             // 
             this.textBoxGetQ.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetQ.Location = new System.Drawing.Point(324, 50);
+            this.textBoxGetQ.Location = new System.Drawing.Point(276, 50);
             this.textBoxGetQ.Name = "textBoxGetQ";
             this.textBoxGetQ.ReadOnly = true;
-            this.textBoxGetQ.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetQ.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetQ.TabIndex = 7;
             this.textBoxGetQ.Text = "0";
             this.textBoxGetQ.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetS
             // 
-            this.buttonGetS.Location = new System.Drawing.Point(430, 19);
+            this.buttonGetS.Location = new System.Drawing.Point(366, 19);
             this.buttonGetS.Name = "buttonGetS";
-            this.buttonGetS.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetS.Size = new System.Drawing.Size(84, 23);
             this.buttonGetS.TabIndex = 8;
             this.buttonGetS.Text = "VA (S)";
             this.buttonGetS.UseVisualStyleBackColor = true;
@@ -184,10 +182,10 @@ namespace WELRATRA
             // textBoxGetS
             // 
             this.textBoxGetS.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetS.Location = new System.Drawing.Point(430, 50);
+            this.textBoxGetS.Location = new System.Drawing.Point(366, 50);
             this.textBoxGetS.Name = "textBoxGetS";
             this.textBoxGetS.ReadOnly = true;
-            this.textBoxGetS.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetS.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetS.TabIndex = 9;
             this.textBoxGetS.Text = "0";
             this.textBoxGetS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -200,18 +198,22 @@ namespace WELRATRA
             this.groupBoxFactors.Controls.Add(this.textBoxGetCF);
             this.groupBoxFactors.Controls.Add(this.buttonGetPH);
             this.groupBoxFactors.Controls.Add(this.textBoxGetPH);
+            this.groupBoxFactors.Controls.Add(this.buttonGetT);
+            this.groupBoxFactors.Controls.Add(this.textBoxGetT);
+            this.groupBoxFactors.Controls.Add(this.buttonGetLF);
+            this.groupBoxFactors.Controls.Add(this.textBoxGetLF);
             this.groupBoxFactors.Location = new System.Drawing.Point(3, 131);
             this.groupBoxFactors.Name = "groupBoxFactors";
-            this.groupBoxFactors.Size = new System.Drawing.Size(538, 77);
+            this.groupBoxFactors.Size = new System.Drawing.Size(456, 77);
             this.groupBoxFactors.TabIndex = 3;
             this.groupBoxFactors.TabStop = false;
-            this.groupBoxFactors.Text = "Factors and Angle";
+            this.groupBoxFactors.Text = "Factors, Angle and Device";
             // 
             // buttonGetPF
             // 
             this.buttonGetPF.Location = new System.Drawing.Point(6, 19);
             this.buttonGetPF.Name = "buttonGetPF";
-            this.buttonGetPF.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetPF.Size = new System.Drawing.Size(84, 23);
             this.buttonGetPF.TabIndex = 0;
             this.buttonGetPF.Text = "Power Factor";
             this.buttonGetPF.UseVisualStyleBackColor = true;
@@ -223,16 +225,16 @@ namespace WELRATRA
             this.textBoxGetPF.Location = new System.Drawing.Point(6, 50);
             this.textBoxGetPF.Name = "textBoxGetPF";
             this.textBoxGetPF.ReadOnly = true;
-            this.textBoxGetPF.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetPF.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetPF.TabIndex = 1;
             this.textBoxGetPF.Text = "0";
             this.textBoxGetPF.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetCF
             // 
-            this.buttonGetCF.Location = new System.Drawing.Point(112, 19);
+            this.buttonGetCF.Location = new System.Drawing.Point(96, 19);
             this.buttonGetCF.Name = "buttonGetCF";
-            this.buttonGetCF.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetCF.Size = new System.Drawing.Size(84, 23);
             this.buttonGetCF.TabIndex = 2;
             this.buttonGetCF.Text = "Crest Factor";
             this.buttonGetCF.UseVisualStyleBackColor = true;
@@ -241,19 +243,19 @@ namespace WELRATRA
             // textBoxGetCF
             // 
             this.textBoxGetCF.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetCF.Location = new System.Drawing.Point(112, 50);
+            this.textBoxGetCF.Location = new System.Drawing.Point(96, 50);
             this.textBoxGetCF.Name = "textBoxGetCF";
             this.textBoxGetCF.ReadOnly = true;
-            this.textBoxGetCF.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetCF.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetCF.TabIndex = 3;
             this.textBoxGetCF.Text = "0";
             this.textBoxGetCF.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetPH
             // 
-            this.buttonGetPH.Location = new System.Drawing.Point(218, 19);
+            this.buttonGetPH.Location = new System.Drawing.Point(186, 19);
             this.buttonGetPH.Name = "buttonGetPH";
-            this.buttonGetPH.Size = new System.Drawing.Size(100, 23);
+            this.buttonGetPH.Size = new System.Drawing.Size(84, 23);
             this.buttonGetPH.TabIndex = 4;
             this.buttonGetPH.Text = "Phase Angle";
             this.buttonGetPH.UseVisualStyleBackColor = true;
@@ -262,33 +264,20 @@ namespace WELRATRA
             // textBoxGetPH
             // 
             this.textBoxGetPH.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetPH.Location = new System.Drawing.Point(218, 50);
+            this.textBoxGetPH.Location = new System.Drawing.Point(186, 50);
             this.textBoxGetPH.Name = "textBoxGetPH";
             this.textBoxGetPH.ReadOnly = true;
-            this.textBoxGetPH.Size = new System.Drawing.Size(100, 20);
+            this.textBoxGetPH.Size = new System.Drawing.Size(84, 20);
             this.textBoxGetPH.TabIndex = 5;
             this.textBoxGetPH.Text = "0";
             this.textBoxGetPH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
-            // groupBoxDevice
-            // 
-            this.groupBoxDevice.Controls.Add(this.buttonGetT);
-            this.groupBoxDevice.Controls.Add(this.textBoxGetT);
-            this.groupBoxDevice.Controls.Add(this.buttonGetLF);
-            this.groupBoxDevice.Controls.Add(this.textBoxGetLF);
-            this.groupBoxDevice.Location = new System.Drawing.Point(3, 214);
-            this.groupBoxDevice.Name = "groupBoxDevice";
-            this.groupBoxDevice.Size = new System.Drawing.Size(538, 77);
-            this.groupBoxDevice.TabIndex = 4;
-            this.groupBoxDevice.TabStop = false;
-            this.groupBoxDevice.Text = "Device";
-            // 
             // buttonGetT
             // 
-            this.buttonGetT.Location = new System.Drawing.Point(6, 19);
+            this.buttonGetT.Location = new System.Drawing.Point(276, 19);
             this.buttonGetT.Name = "buttonGetT";
-            this.buttonGetT.Size = new System.Drawing.Size(100, 23);
-            this.buttonGetT.TabIndex = 0;
+            this.buttonGetT.Size = new System.Drawing.Size(84, 23);
+            this.buttonGetT.TabIndex = 6;
             this.buttonGetT.Text = "Temperature";
             this.buttonGetT.UseVisualStyleBackColor = true;
             this.buttonGetT.Click += new System.EventHandler(this.buttonGetT_Click);
@@ -296,20 +285,20 @@ namespace WELRATRA
             // textBoxGetT
             // 
             this.textBoxGetT.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetT.Location = new System.Drawing.Point(6, 50);
+            this.textBoxGetT.Location = new System.Drawing.Point(276, 50);
             this.textBoxGetT.Name = "textBoxGetT";
             this.textBoxGetT.ReadOnly = true;
-            this.textBoxGetT.Size = new System.Drawing.Size(100, 20);
-            this.textBoxGetT.TabIndex = 1;
+            this.textBoxGetT.Size = new System.Drawing.Size(84, 20);
+            this.textBoxGetT.TabIndex = 7;
             this.textBoxGetT.Text = "0";
             this.textBoxGetT.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // buttonGetLF
             // 
-            this.buttonGetLF.Location = new System.Drawing.Point(112, 19);
+            this.buttonGetLF.Location = new System.Drawing.Point(366, 19);
             this.buttonGetLF.Name = "buttonGetLF";
-            this.buttonGetLF.Size = new System.Drawing.Size(100, 23);
-            this.buttonGetLF.TabIndex = 2;
+            this.buttonGetLF.Size = new System.Drawing.Size(84, 23);
+            this.buttonGetLF.TabIndex = 8;
             this.buttonGetLF.Text = "Line Frequency";
             this.buttonGetLF.UseVisualStyleBackColor = true;
             this.buttonGetLF.Click += new System.EventHandler(this.buttonGetLF_Click);
@@ -317,11 +306,11 @@ namespace WELRATRA
             // textBoxGetLF
             // 
             this.textBoxGetLF.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetLF.Location = new System.Drawing.Point(112, 50);
+            this.textBoxGetLF.Location = new System.Drawing.Point(366, 50);
             this.textBoxGetLF.Name = "textBoxGetLF";
             this.textBoxGetLF.ReadOnly = true;
-            this.textBoxGetLF.Size = new System.Drawing.Size(100, 20);
-            this.textBoxGetLF.TabIndex = 3;
+            this.textBoxGetLF.Size = new System.Drawing.Size(84, 20);
+            this.textBoxGetLF.TabIndex = 9;
             this.textBoxGetLF.Text = "0";
             this.textBoxGetLF.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
@@ -333,7 +322,6 @@ namespace WELRATRA
             this.Controls.Add(this.numericUpDownPhase);
             this.Controls.Add(this.groupBoxPower);
             this.Controls.Add(this.groupBoxFactors);
-            this.Controls.Add(this.groupBoxDevice);
             this.Name = "Widget_Metrology";
             this.Size = new System.Drawing.Size(544, 306);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownPhase)).EndInit();
@@ -341,8 +329,6 @@ namespace WELRATRA
             this.groupBoxPower.PerformLayout();
             this.groupBoxFactors.ResumeLayout(false);
             this.groupBoxFactors.PerformLayout();
-            this.groupBoxDevice.ResumeLayout(false);
-            this.groupBoxDevice.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -367,7 +353,6 @@ namespace WELRATRA
         protected System.Windows.Forms.TextBox textBoxGetCF;
         private System.Windows.Forms.Button buttonGetPH;
         protected System.Windows.Forms.TextBox textBoxGetPH;
-        private System.Windows.Forms.GroupBox groupBoxDevice;
         private System.Windows.Forms.Button buttonGetT;
         protected System.Windows.Forms.TextBox textBoxGetT;
         private System.Windows.Forms.Button buttonGetLF;

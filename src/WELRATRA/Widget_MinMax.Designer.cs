@@ -47,7 +47,7 @@ namespace WELRATRA
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(141, 6);
+            this.label1.Location = new System.Drawing.Point(116, 6);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(74, 13);
             this.label1.TabIndex = 0;
@@ -62,7 +62,7 @@ namespace WELRATRA
             0,
             0});
             this.numericUpDownPhase.Name = "numericUpDownPhase";
-            this.numericUpDownPhase.Size = new System.Drawing.Size(352, 20);
+            this.numericUpDownPhase.Size = new System.Drawing.Size(305, 20);
             this.numericUpDownPhase.TabIndex = 1;
             this.numericUpDownPhase.ValueChanged += new System.EventHandler(this.numericUpDownPhase_ValueChanged);
             // 
@@ -80,7 +80,7 @@ namespace WELRATRA
             this.groupBoxMin.Controls.Add(this.textBoxGetMinS);
             this.groupBoxMin.Location = new System.Drawing.Point(3, 48);
             this.groupBoxMin.Name = "groupBoxMin";
-            this.groupBoxMin.Size = new System.Drawing.Size(173, 165);
+            this.groupBoxMin.Size = new System.Drawing.Size(150, 165);
             this.groupBoxMin.TabIndex = 2;
             this.groupBoxMin.TabStop = false;
             this.groupBoxMin.Text = "Minimum";
@@ -89,7 +89,7 @@ namespace WELRATRA
             // 
             this.buttonGetMinV.Location = new System.Drawing.Point(6, 19);
             this.buttonGetMinV.Name = "buttonGetMinV";
-            this.buttonGetMinV.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMinV.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMinV.TabIndex = 0;
             this.buttonGetMinV.Text = "Volts (V)";
             this.buttonGetMinV.UseVisualStyleBackColor = true;
@@ -98,10 +98,10 @@ namespace WELRATRA
             // textBoxGetMinV
             // 
             this.textBoxGetMinV.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMinV.Location = new System.Drawing.Point(82, 21);
+            this.textBoxGetMinV.Location = new System.Drawing.Point(72, 21);
             this.textBoxGetMinV.Name = "textBoxGetMinV";
             this.textBoxGetMinV.ReadOnly = true;
-            this.textBoxGetMinV.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMinV.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMinV.TabIndex = 1;
             this.textBoxGetMinV.Text = "0";
             this.textBoxGetMinV.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -110,7 +110,7 @@ namespace WELRATRA
             // 
             this.buttonGetMinI.Location = new System.Drawing.Point(6, 48);
             this.buttonGetMinI.Name = "buttonGetMinI";
-            this.buttonGetMinI.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMinI.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMinI.TabIndex = 2;
             this.buttonGetMinI.Text = "Amps (I)";
             this.buttonGetMinI.UseVisualStyleBackColor = true;
@@ -119,10 +119,10 @@ namespace WELRATRA
             // textBoxGetMinI
             // 
             this.textBoxGetMinI.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMinI.Location = new System.Drawing.Point(82, 50);
+            this.textBoxGetMinI.Location = new System.Drawing.Point(72, 50);
             this.textBoxGetMinI.Name = "textBoxGetMinI";
             this.textBoxGetMinI.ReadOnly = true;
-            this.textBoxGetMinI.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMinI.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMinI.TabIndex = 3;
             this.textBoxGetMinI.Text = "0";
             this.textBoxGetMinI.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -131,7 +131,7 @@ namespace WELRATRA
             // 
             this.buttonGetMinP.Location = new System.Drawing.Point(6, 77);
             this.buttonGetMinP.Name = "buttonGetMinP";
-            this.buttonGetMinP.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMinP.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMinP.TabIndex = 4;
             this.buttonGetMinP.Text = "Watts (P)";
             this.buttonGetMinP.UseVisualStyleBackColor = true;
@@ -140,10 +140,10 @@ namespace WELRATRA
             // textBoxGetMinP
             // 
             this.textBoxGetMinP.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMinP.Location = new System.Drawing.Point(82, 79);
+            this.textBoxGetMinP.Location = new System.Drawing.Point(72, 79);
             this.textBoxGetMinP.Name = "textBoxGetMinP";
             this.textBoxGetMinP.ReadOnly = true;
-            this.textBoxGetMinP.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMinP.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMinP.TabIndex = 5;
             this.textBoxGetMinP.Text = "0";
             this.textBoxGetMinP.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -152,7 +152,7 @@ namespace WELRATRA
             // 
             this.buttonGetMinQ.Location = new System.Drawing.Point(6, 106);
             this.buttonGetMinQ.Name = "buttonGetMinQ";
-            this.buttonGetMinQ.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMinQ.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMinQ.TabIndex = 6;
             this.buttonGetMinQ.Text = "VAR (Q)";
             this.buttonGetMinQ.UseVisualStyleBackColor = true;
@@ -161,10 +161,10 @@ namespace WELRATRA
             // textBoxGetMinQ
             // 
             this.textBoxGetMinQ.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMinQ.Location = new System.Drawing.Point(82, 108);
+            this.textBoxGetMinQ.Location = new System.Drawing.Point(72, 108);
             this.textBoxGetMinQ.Name = "textBoxGetMinQ";
             this.textBoxGetMinQ.ReadOnly = true;
-            this.textBoxGetMinQ.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMinQ.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMinQ.TabIndex = 7;
             this.textBoxGetMinQ.Text = "0";
             this.textBoxGetMinQ.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -173,7 +173,7 @@ namespace WELRATRA
             // 
             this.buttonGetMinS.Location = new System.Drawing.Point(6, 135);
             this.buttonGetMinS.Name = "buttonGetMinS";
-            this.buttonGetMinS.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMinS.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMinS.TabIndex = 8;
             this.buttonGetMinS.Text = "VA (S)";
             this.buttonGetMinS.UseVisualStyleBackColor = true;
@@ -182,10 +182,10 @@ namespace WELRATRA
             // textBoxGetMinS
             // 
             this.textBoxGetMinS.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMinS.Location = new System.Drawing.Point(82, 137);
+            this.textBoxGetMinS.Location = new System.Drawing.Point(72, 137);
             this.textBoxGetMinS.Name = "textBoxGetMinS";
             this.textBoxGetMinS.ReadOnly = true;
-            this.textBoxGetMinS.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMinS.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMinS.TabIndex = 9;
             this.textBoxGetMinS.Text = "0";
             this.textBoxGetMinS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -202,9 +202,9 @@ namespace WELRATRA
             this.groupBoxMax.Controls.Add(this.textBoxGetMaxQ);
             this.groupBoxMax.Controls.Add(this.buttonGetMaxS);
             this.groupBoxMax.Controls.Add(this.textBoxGetMaxS);
-            this.groupBoxMax.Location = new System.Drawing.Point(182, 48);
+            this.groupBoxMax.Location = new System.Drawing.Point(158, 48);
             this.groupBoxMax.Name = "groupBoxMax";
-            this.groupBoxMax.Size = new System.Drawing.Size(173, 165);
+            this.groupBoxMax.Size = new System.Drawing.Size(150, 165);
             this.groupBoxMax.TabIndex = 3;
             this.groupBoxMax.TabStop = false;
             this.groupBoxMax.Text = "Maximum";
@@ -213,7 +213,7 @@ namespace WELRATRA
             // 
             this.buttonGetMaxV.Location = new System.Drawing.Point(6, 19);
             this.buttonGetMaxV.Name = "buttonGetMaxV";
-            this.buttonGetMaxV.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMaxV.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMaxV.TabIndex = 0;
             this.buttonGetMaxV.Text = "Volts (V)";
             this.buttonGetMaxV.UseVisualStyleBackColor = true;
@@ -222,10 +222,10 @@ namespace WELRATRA
             // textBoxGetMaxV
             // 
             this.textBoxGetMaxV.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMaxV.Location = new System.Drawing.Point(82, 21);
+            this.textBoxGetMaxV.Location = new System.Drawing.Point(72, 21);
             this.textBoxGetMaxV.Name = "textBoxGetMaxV";
             this.textBoxGetMaxV.ReadOnly = true;
-            this.textBoxGetMaxV.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMaxV.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMaxV.TabIndex = 1;
             this.textBoxGetMaxV.Text = "0";
             this.textBoxGetMaxV.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -234,7 +234,7 @@ namespace WELRATRA
             // 
             this.buttonGetMaxI.Location = new System.Drawing.Point(6, 48);
             this.buttonGetMaxI.Name = "buttonGetMaxI";
-            this.buttonGetMaxI.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMaxI.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMaxI.TabIndex = 2;
             this.buttonGetMaxI.Text = "Amps (I)";
             this.buttonGetMaxI.UseVisualStyleBackColor = true;
@@ -243,10 +243,10 @@ namespace WELRATRA
             // textBoxGetMaxI
             // 
             this.textBoxGetMaxI.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMaxI.Location = new System.Drawing.Point(82, 50);
+            this.textBoxGetMaxI.Location = new System.Drawing.Point(72, 50);
             this.textBoxGetMaxI.Name = "textBoxGetMaxI";
             this.textBoxGetMaxI.ReadOnly = true;
-            this.textBoxGetMaxI.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMaxI.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMaxI.TabIndex = 3;
             this.textBoxGetMaxI.Text = "0";
             this.textBoxGetMaxI.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -255,7 +255,7 @@ namespace WELRATRA
             // 
             this.buttonGetMaxP.Location = new System.Drawing.Point(6, 77);
             this.buttonGetMaxP.Name = "buttonGetMaxP";
-            this.buttonGetMaxP.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMaxP.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMaxP.TabIndex = 4;
             this.buttonGetMaxP.Text = "Watts (P)";
             this.buttonGetMaxP.UseVisualStyleBackColor = true;
@@ -264,10 +264,10 @@ namespace WELRATRA
             // textBoxGetMaxP
             // 
             this.textBoxGetMaxP.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMaxP.Location = new System.Drawing.Point(82, 79);
+            this.textBoxGetMaxP.Location = new System.Drawing.Point(72, 79);
             this.textBoxGetMaxP.Name = "textBoxGetMaxP";
             this.textBoxGetMaxP.ReadOnly = true;
-            this.textBoxGetMaxP.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMaxP.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMaxP.TabIndex = 5;
             this.textBoxGetMaxP.Text = "0";
             this.textBoxGetMaxP.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -276,7 +276,7 @@ namespace WELRATRA
             // 
             this.buttonGetMaxQ.Location = new System.Drawing.Point(6, 106);
             this.buttonGetMaxQ.Name = "buttonGetMaxQ";
-            this.buttonGetMaxQ.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMaxQ.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMaxQ.TabIndex = 6;
             this.buttonGetMaxQ.Text = "VAR (Q)";
             this.buttonGetMaxQ.UseVisualStyleBackColor = true;
@@ -285,10 +285,10 @@ namespace WELRATRA
             // textBoxGetMaxQ
             // 
             this.textBoxGetMaxQ.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMaxQ.Location = new System.Drawing.Point(82, 108);
+            this.textBoxGetMaxQ.Location = new System.Drawing.Point(72, 108);
             this.textBoxGetMaxQ.Name = "textBoxGetMaxQ";
             this.textBoxGetMaxQ.ReadOnly = true;
-            this.textBoxGetMaxQ.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMaxQ.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMaxQ.TabIndex = 7;
             this.textBoxGetMaxQ.Text = "0";
             this.textBoxGetMaxQ.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -297,7 +297,7 @@ namespace WELRATRA
             // 
             this.buttonGetMaxS.Location = new System.Drawing.Point(6, 135);
             this.buttonGetMaxS.Name = "buttonGetMaxS";
-            this.buttonGetMaxS.Size = new System.Drawing.Size(70, 23);
+            this.buttonGetMaxS.Size = new System.Drawing.Size(62, 23);
             this.buttonGetMaxS.TabIndex = 8;
             this.buttonGetMaxS.Text = "VA (S)";
             this.buttonGetMaxS.UseVisualStyleBackColor = true;
@@ -306,10 +306,10 @@ namespace WELRATRA
             // textBoxGetMaxS
             // 
             this.textBoxGetMaxS.Font = new System.Drawing.Font("Courier New", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxGetMaxS.Location = new System.Drawing.Point(82, 137);
+            this.textBoxGetMaxS.Location = new System.Drawing.Point(72, 137);
             this.textBoxGetMaxS.Name = "textBoxGetMaxS";
             this.textBoxGetMaxS.ReadOnly = true;
-            this.textBoxGetMaxS.Size = new System.Drawing.Size(85, 20);
+            this.textBoxGetMaxS.Size = new System.Drawing.Size(74, 20);
             this.textBoxGetMaxS.TabIndex = 9;
             this.textBoxGetMaxS.Text = "0";
             this.textBoxGetMaxS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
