@@ -77,7 +77,7 @@ namespace Tests
             form.Close();
             Assert.NotSame(form, device.GetForm());
 
-            Assert.Contains("Auto Reporting", Tabs(new EMC_DEVICE_TORVAVO().GetForm()));
+            Assert.Equal(new[] { "Boot Loader", "Auto Reporting" }, Tabs(new EMC_DEVICE_TORVAVO().GetForm()).Skip(5));
             Assert.Equal(new[] { "MinMax", "DC" }, Tabs(new MinMaxDevice().GetForm()).Skip(5).Take(2));
         }
 

@@ -1834,7 +1834,7 @@ namespace WELRATRA
         }
 
         /// <summary>
-        /// The energy accumulators of the widgets are the device's accumulators
+        /// Clears the energy accumulators that the widgets show: the device's accumulators
         /// </summary>
         /// <returns></returns>
         public override bool ClearEnergyAccumulators()
