@@ -193,10 +193,15 @@ namespace Tests
             Control w = UI.Find<Control>(Open(new MinMaxDevice()), "widget_MinMax1");
             Assert.True(myDevice.SetRegister32(0x22E, unchecked((uint)-5000)));
             Assert.True(myDevice.SetRegister32(0x236, 250000));
+            // Phase 1's minimum current lies just below phase 0's maximum current.
+            Assert.True(myDevice.SetRegister32(0x242, 5000));
+            Assert.True(myDevice.SetRegister32(0x246, 10000));
             UI.Click(w, "buttonGetMinV");
             UI.Click(w, "buttonGetMaxV");
+            UI.Click(w, "buttonGetMaxI");
             Assert.Equal("-5", UI.Text(w, "textBoxGetMinV"));
             Assert.Equal("250", UI.Text(w, "textBoxGetMaxV"));
+            Assert.Equal("10", UI.Text(w, "textBoxGetMaxI"));
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace WELRATRA
 
             MAX_V_ADDR[0] = 0x236;
             MAX_V_ADDR[1] = 0x23A;
-            MAX_I_ADDR[0] = 0x243;
+            MAX_I_ADDR[0] = 0x246;
             MAX_I_ADDR[1] = 0x24A;
             MAX_P_ADDR[0] = 0x256;
             MAX_P_ADDR[1] = 0x25A;
