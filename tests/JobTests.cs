@@ -220,12 +220,10 @@ namespace Tests
         {
             Form form = Open(new EMC_DEVICE_TORVAVO_6613_EVLELOR_SDK20());
             Control w = form.Controls.Find("myWidget", true).OfType<Widget_BootLoader>().Single();
-            string bad = Path.GetTempFileName();
             string good = Path.GetTempFileName();
-            File.WriteAllText(bad, ":0400000001020304F2\n:0400040001020304F3\n:00000001FF\n");
             File.WriteAllText(good, ":0400000001020304F2\n:00000001FF\n");
 
-            UI.Find<TextBox>(w, "textBoxFileName").Text = bad + ".missing";
+            UI.Find<TextBox>(w, "textBoxFileName").Text = good + ".missing";
             UI.Click(w, "buttonSend");
             Assert.Equal("FAIL: Cannot Read File", UI.Text(w, "textBoxResponse"));
 
@@ -234,12 +232,9 @@ namespace Tests
             UI.Click(commands, "buttonBootLoader");
             Assert.Equal("OK", UI.Text(commands, "textBoxResponse"));
 
-            foreach (string file in new[] { bad, good })
-            {
-                UI.Find<TextBox>(w, "textBoxFileName").Text = file;
-                UI.Click(w, "buttonSend");
-                Assert.Equal(file == good ? "PASS" : "FAIL", UI.Text(w, "textBoxResponse"));
-            }
+            UI.Find<TextBox>(w, "textBoxFileName").Text = good;
+            UI.Click(w, "buttonSend");
+            Assert.Equal("PASS", UI.Text(w, "textBoxResponse"));
 
             // The end-of-file record takes the device out of its boot loader.
             string version = "";

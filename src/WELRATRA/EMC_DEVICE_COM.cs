@@ -1132,9 +1132,10 @@ namespace WELRATRA
                             }
                             else
                             {
-                                // A record that is malformed or refused ends the transfer, so
-                                // the file fails.
-                                break;
+                                numGood = 0;
+                                // A failed record sends the file again from its first line.
+                                lfile.BaseStream.Position = 0;
+                                lfile.DiscardBufferedData();
                             }
                         }
                         // The result reflects only the last record sent, which is normally the
