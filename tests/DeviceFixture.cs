@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -86,6 +87,28 @@ namespace Tests
             }
             Application.DoEvents();
             ((IButtonControl)button).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs lClick, which opens a modal dialog, and answers the dialog with lAnswer once it
+        /// shows.
+        /// </summary>
+        public static void ClickAndAnswer(Action lClick, Action<Form> lAnswer)
+        {
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    answer.Stop();
+                    lAnswer(dialog);
+                }
+            };
+            answer.Start();
+            lClick();
+            answer.Dispose();
         }
 
         public static string Text(Control lParent, string lName)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WELRATRA;
 using Xunit;
@@ -93,21 +94,11 @@ namespace Tests
             // The port dialog is answered as a user does: a cancel first, then the typed path.
             foreach (bool cancel in new[] { true, false })
             {
-                Timer answer = new Timer();
-                answer.Interval = 100;
-                answer.Tick += (s, e) =>
+                UI.ClickAndAnswer(() => connection.DropDownItems["connectToolStripMenuItem"].PerformClick(), dialog =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "SerialConnection");
-                    if (dialog != null)
-                    {
-                        answer.Stop();
-                        UI.Find<ComboBox>(dialog, "comboBoxPort").Text = myFixture.Port;
-                        (cancel ? dialog.CancelButton : dialog.AcceptButton).PerformClick();
-                    }
-                };
-                answer.Start();
-                connection.DropDownItems["connectToolStripMenuItem"].PerformClick();
-                answer.Dispose();
+                    UI.Find<ComboBox>(dialog, "comboBoxPort").Text = myFixture.Port;
+                    (cancel ? dialog.CancelButton : dialog.AcceptButton).PerformClick();
+                });
                 Assert.Equal(!cancel, myDevice.IsOpen);
             }
 
@@ -185,6 +176,11 @@ namespace Tests
             UI.Click(w, "buttonClear");
             UI.Click(w, "buttonGetEPE");
             Assert.Equal("0", UI.Text(w, "textBoxGetEPE"));
+
+            // A widget built for a device offers only its phases and readings.
+            Widget_Energy bare = new Widget_Energy(new EMC_DEVICE());
+            Assert.Equal(0, UI.Find<NumericUpDown>(bare, "numericUpDownPhase").Maximum);
+            Assert.False(UI.Find<Button>(bare, "buttonGetEP").Enabled);
         }
 
         [Fact]
@@ -220,7 +216,9 @@ namespace Tests
         {
             Form form = Open(new EMC_DEVICE_TORVAVO_6613_EVLELOR_SDK20());
             Control w = form.Controls.Find("myWidget", true).OfType<Widget_BootLoader>().Single();
+            string bad = Path.GetTempFileName();
             string good = Path.GetTempFileName();
+            File.WriteAllText(bad, ":0400000001020304F2\n:0400040001020304F3\n:00000001FF\n");
             File.WriteAllText(good, ":0400000001020304F2\n:00000001FF\n");
 
             UI.Find<TextBox>(w, "textBoxFileName").Text = good + ".missing";
@@ -232,13 +230,26 @@ namespace Tests
             UI.Click(commands, "buttonBootLoader");
             Assert.Equal("OK", UI.Text(commands, "textBoxResponse"));
 
-            UI.Find<TextBox>(w, "textBoxFileName").Text = good;
-            UI.Click(w, "buttonSend");
-            Assert.Equal("PASS", UI.Text(w, "textBoxResponse"));
+            // A record that fails ends the file's only pass.
+            foreach (string file in new[] { bad, good })
+            {
+                UI.Find<TextBox>(w, "textBoxFileName").Text = file;
+                UI.Click(w, "buttonSend");
+                Assert.Equal(file == good ? "PASS" : "FAIL", UI.Text(w, "textBoxResponse"));
+            }
 
             // The end-of-file record takes the device out of its boot loader.
             string version = "";
             Assert.True(myDevice.GetVersion(ref version));
+
+            // A plain serial device takes the boot loader's answers too.
+            Assert.True(myDevice.InvokeBootLoader());
+            myDevice.Disconnect();
+            EMC_DEVICE_COM plain = new EMC_DEVICE_COM();
+            plain.Connect(myFixture.Port, 9600);
+            Task<bool> sent = Task.Run(() => plain.SendBootLoaderFile(new StreamReader(good)));
+            Assert.True(sent.Wait(10000) && sent.Result);
+            plain.Disconnect();
         }
 
         [Fact]
@@ -265,6 +276,17 @@ namespace Tests
             data.Text = "";
             UI.Pump(600);
             Assert.Equal("", data.Text);
+
+            // A log file still open is closed with the window.
+            string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".log");
+            UI.ClickAndAnswer(() => UI.Click(w, "buttonLogFile"), dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = log;
+                dialog.AcceptButton.PerformClick();
+            });
+            Assert.Equal("Close Log File", UI.Text(w, "buttonLogFile"));
+            myForm.Dispose();
+            File.Open(log, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]
@@ -327,6 +349,12 @@ namespace Tests
             Assert.True(myDevice.Write(new byte[] { 0xA5, 0x64, 0x00, 0xF7 }, 4));
             Assert.Equal(2, myDevice.Read(answer, 0, 2));
             Assert.Equal(0xAA, answer[0]);
+
+            // The answer's unread rest spoils the first attempt; the retry sends the request again.
+            myDevice.retries_allowed = 2;
+            myDevice.ClearConnectionMonitor();
+            Assert.True(myDevice.GetRegister32(0x50C, ref value));
+            Assert.Equal(2, Regex.Matches(myDevice.ReadExistingMonitor(), "TX:0xA5 00 03 05 0C 04 43 ").Count);
         }
     }
 }

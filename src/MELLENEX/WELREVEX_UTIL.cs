@@ -46,9 +46,9 @@ namespace MELLENEX
         /// </summary>
         public System.IO.StreamWriter OpenOutputFile(string Title)
         {
+            SaveFileDialog dlgSave = new SaveFileDialog();
             try
             {
-                SaveFileDialog dlgSave = new SaveFileDialog();
                 // The file need not exist yet; it is created or overwritten.
                 dlgSave.CheckFileExists = false;
                 dlgSave.CheckPathExists = true;
@@ -75,6 +75,10 @@ namespace MELLENEX
             catch
             {
                 throw;
+            }
+            finally
+            {
+                dlgSave.Dispose();
             }
         }
 
@@ -120,9 +124,9 @@ namespace MELLENEX
         /// </summary>
         public string OpenFileDialog(string Title, string ffilter)
         {
+            OpenFileDialog dlgOpen = new OpenFileDialog();
             try
             {
-                OpenFileDialog dlgOpen = new OpenFileDialog();
                 dlgOpen.CheckFileExists = true;
                 dlgOpen.CheckPathExists = true;
                 dlgOpen.AutoUpgradeEnabled = true;
@@ -146,6 +150,10 @@ namespace MELLENEX
             catch
             {
                 throw;
+            }
+            finally
+            {
+                dlgOpen.Dispose();
             }
         }
         #endregion OpenFileDialog

@@ -67,8 +67,7 @@ namespace WELRATRA
             supports_dc = false;
             supports_minmax = false;
             response_delay_max = 1000;
-            // A request is sent once: the retry loops of the subclasses send the buffer that the
-            // previous answer left behind.
+            // A request is sent once unless a caller allows more attempts.
             retries_allowed = 1;
             last_error_text = "";
             last_error_exc = null;

@@ -110,12 +110,19 @@ namespace WELRATRA
             {
                 myConnection.Connect(PortName, Baud);
             }
-            catch
+            catch (Exception e)
             {
+                last_error_text = System.Reflection.MethodBase.GetCurrentMethod().Name + "Exception:" + e.Message;
+                last_error_exc = e;
+                last_error_time = DateTime.Now;
                 myConnection.Disconnect();
             }
             myID = GetType().ToString() + ":" + myConnection.GetPortName();
-            DetermineMELLENEXtate();
+            // The state is detected only on a port that opened; a closed one stays UNKNOWN.
+            if (IsOpen)
+            {
+                DetermineMELLENEXtate();
+            }
         }
 
         public override void Connect(string PortName)
@@ -135,12 +142,18 @@ namespace WELRATRA
             {
                 myConnection.Connect(PortName);
             }
-            catch
+            catch (Exception e)
             {
+                last_error_text = System.Reflection.MethodBase.GetCurrentMethod().Name + "Exception:" + e.Message;
+                last_error_exc = e;
+                last_error_time = DateTime.Now;
                 myConnection.Disconnect();
             }
             myID = GetType().ToString() + ":" + myConnection.GetPortName();
-            DetermineMELLENEXtate();
+            if (IsOpen)
+            {
+                DetermineMELLENEXtate();
+            }
         }
 
         public override void Connect(int Baud)
@@ -160,12 +173,18 @@ namespace WELRATRA
             {
                 myConnection.Connect(Baud);
             }
-            catch
+            catch (Exception e)
             {
+                last_error_text = System.Reflection.MethodBase.GetCurrentMethod().Name + "Exception:" + e.Message;
+                last_error_exc = e;
+                last_error_time = DateTime.Now;
                 myConnection.Disconnect();
             }
             myID = GetType().ToString() + ":" + myConnection.GetPortName();
-            DetermineMELLENEXtate();
+            if (IsOpen)
+            {
+                DetermineMELLENEXtate();
+            }
         }
 
         public override void Connect()
@@ -185,12 +204,18 @@ namespace WELRATRA
             {
                 myConnection.Connect();
             }
-            catch
+            catch (Exception e)
             {
+                last_error_text = System.Reflection.MethodBase.GetCurrentMethod().Name + "Exception:" + e.Message;
+                last_error_exc = e;
+                last_error_time = DateTime.Now;
                 myConnection.Disconnect();
             }
             myID = GetType().ToString() + ":" + myConnection.GetPortName();
-            DetermineMELLENEXtate();
+            if (IsOpen)
+            {
+                DetermineMELLENEXtate();
+            }
         }
 
         /// <summary>
@@ -335,20 +360,23 @@ namespace WELRATRA
             //If device is in AUTOREPORT we are only interested in those characters, so skip
             if (myMELLENEXtate == AUTOREPORT)
             {
-                // myAutoQueue is used without a lock both here and by the Auto readers. Old bytes
-                // are dropped so the queue never holds more than MaxAutoQueueLength.
-                myAutoQueue.Enqueue(ldata);
-                while (myAutoQueue.Count > MaxAutoQueueLength)
+                // myAutoQueue is locked both here and by the Auto readers. Old bytes are dropped
+                // so the queue never holds more than MaxAutoQueueLength.
+                lock (myAutoQueue)
                 {
-                    myAutoQueue.Dequeue();
+                    myAutoQueue.Enqueue(ldata);
+                    while (myAutoQueue.Count > MaxAutoQueueLength)
+                    {
+                        myAutoQueue.Dequeue();
+                    }
                 }
                 return;
             }
 
-            //If we are in INTERWACTIVE mode we want the char
+            //If we are in INTERWACTIVE or BOOTLOADER mode we want the char
             //and add it to the read queue
             //otherwise, ignore as the MELLENEXtate is UNKNOWN
-            if (myMELLENEXtate == INTERACTIVE)
+            if (myMELLENEXtate == INTERACTIVE || myMELLENEXtate == BOOTLOADER)
             {
                 lock (myReadQueue)
                 {
@@ -899,7 +927,10 @@ namespace WELRATRA
                 try
                 {
                     CheckConnectionForData();
-                    lresult = myAutoQueue.Dequeue();
+                    lock (myAutoQueue)
+                    {
+                        lresult = myAutoQueue.Dequeue();
+                    }
                 }
                 catch
                 {
@@ -942,13 +973,16 @@ namespace WELRATRA
         {
             try
             {
-                if (myAutoQueue.Count > 0)
+                lock (myAutoQueue)
                 {
-                    return myAutoQueue.Dequeue();
-                }
-                else
-                {
-                    return -1;
+                    if (myAutoQueue.Count > 0)
+                    {
+                        return myAutoQueue.Dequeue();
+                    }
+                    else
+                    {
+                        return -1;
+                    }
                 }
             }
             catch
@@ -1011,7 +1045,10 @@ namespace WELRATRA
         public void ClearConnectionAuto()
         {
             CheckConnectionForData();
-            myAutoQueue.Clear();
+            lock (myAutoQueue)
+            {
+                myAutoQueue.Clear();
+            }
         }
 
         /// <summary>
@@ -1112,6 +1149,7 @@ namespace WELRATRA
 
                         //Step 1 - must use 60s timeout on first character until success is achieved
                         int numGood = 0;
+                        int numPasses = 1;
                         lfile.BaseStream.Position = 0;
                         bool lresult = false;
                         while ((lfile.EndOfStream == false))
@@ -1133,7 +1171,13 @@ namespace WELRATRA
                             else
                             {
                                 numGood = 0;
-                                // A failed record sends the file again from its first line.
+                                // A failed record sends the file again from its first line, until
+                                // the file has been sent retries_allowed times.
+                                if (numPasses >= retries_allowed)
+                                {
+                                    break;
+                                }
+                                numPasses++;
                                 lfile.BaseStream.Position = 0;
                                 lfile.DiscardBufferedData();
                             }

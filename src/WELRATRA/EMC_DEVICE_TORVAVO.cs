@@ -791,13 +791,16 @@ namespace WELRATRA
             // fields are filled.
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
                     // SendCommandGetResponse reuses rsp and req_len. On return they hold the reply
-                    // and its length, so each retry sends whatever the previous attempt left in
-                    // the buffer.
+                    // and its length, so each attempt first puts the request back. The same rule
+                    // applies to every request below.
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -851,10 +854,13 @@ namespace WELRATRA
             rsp[5 + (multi_point ? 1 : 0)] = 0x04;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -896,10 +902,13 @@ namespace WELRATRA
             rsp[5 + (multi_point ? 1 : 0)] = 0x03;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -938,10 +947,13 @@ namespace WELRATRA
             rsp[5 + (multi_point ? 1 : 0)] = 0x02;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -979,10 +991,13 @@ namespace WELRATRA
             rsp[5 + (multi_point ? 1 : 0)] = 0x01;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1041,10 +1056,13 @@ namespace WELRATRA
             rsp[13 + (multi_point ? 1 : 0)] = (byte)(data & 0xFF);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1082,10 +1100,13 @@ namespace WELRATRA
             rsp[9 + (multi_point ? 1 : 0)] = (byte)(data & 0xFF);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1121,10 +1142,13 @@ namespace WELRATRA
             rsp[8 + (multi_point ? 1 : 0)] = (byte)(data & 0xFF);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1159,10 +1183,13 @@ namespace WELRATRA
             rsp[7 + (multi_point ? 1 : 0)] = (byte)(data & 0xFF);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1196,10 +1223,13 @@ namespace WELRATRA
             rsp[6 + (multi_point ? 1 : 0)] = (byte)(data & 0xFF);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1327,10 +1357,13 @@ namespace WELRATRA
             rsp[req_len - 2] = (byte)(auto ? (pmbus_linear ? 3 : 1) : 0);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1362,10 +1395,13 @@ namespace WELRATRA
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1409,10 +1445,13 @@ namespace WELRATRA
             rsp[req_len - 2] = (byte)(CE?0:1);
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type of response
@@ -1469,10 +1508,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1516,10 +1558,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1555,10 +1600,13 @@ namespace WELRATRA
             rsp[req_len - 2] = address;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1606,10 +1654,13 @@ namespace WELRATRA
             // The normal timeout is saved so it can be restored on every exit path, including
             // exceptions.
             int backupresp = response_delay_max;
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     // The timeout is raised to 60000 for this command and put back before each
                     // return.
                     response_delay_max = 60000;//this command sometimes takes a while - guard against this
@@ -1659,10 +1710,13 @@ namespace WELRATRA
             rsp[req_len - 2] = control;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1703,10 +1757,13 @@ namespace WELRATRA
             rsp[req_len-2] = control;
             rsp[req_len-1] = CalculateCheckSum(rsp,req_len-1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1739,10 +1796,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1775,10 +1835,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1811,10 +1874,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1857,10 +1923,13 @@ namespace WELRATRA
             rsp[req_len-2]=0;		
             rsp[req_len-1]=CalculateCheckSum(rsp,req_len-1); 
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -1892,10 +1961,13 @@ namespace WELRATRA
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
 
+            byte[] req = rsp.Take(req_len).ToArray();
             try
             {
                 for (int i = 0; i < retries_allowed; ++i)
                 {
+                    req.CopyTo(rsp, 0);
+                    req_len = req.Length;
                     if (SendCommandGetResponse(ref rsp, ref req_len))//successful message transaction
                     {
                         //check for correct header and type	of response
@@ -2168,16 +2240,19 @@ namespace WELRATRA
                             // When the auto queue would exceed MaxAutoQueueLength, as many of the
                             // oldest bytes are discarded as the new frame adds. That may split an
                             // older frame.
-                            if (myAutoQueue.Count + count > MaxAutoQueueLength)//running out of room - kill some first
+                            lock (myAutoQueue)
                             {
+                                if (myAutoQueue.Count + count > MaxAutoQueueLength)//running out of room - kill some first
+                                {
+                                    for (int i = 0; i < count; ++i)
+                                    {
+                                        myAutoQueue.Dequeue();
+                                    }
+                                }
                                 for (int i = 0; i < count; ++i)
                                 {
-                                    myAutoQueue.Dequeue();
+                                    myAutoQueue.Enqueue(serial_scratch.Dequeue());
                                 }
-                            }
-                            for (int i = 0; i < count; ++i)
-                            {
-                                myAutoQueue.Enqueue(serial_scratch.Dequeue());
                             }
                             atLeastOneMoreByteToProcess = serial_scratch.Count != 0;//assume one more byte exists
                         }
@@ -2300,16 +2375,19 @@ namespace WELRATRA
             string response = "";
             // Only one complete auto frame is taken per call, as uppercase hex followed by CRLF.
             // An empty string means no complete frame is waiting yet.
-            int count = CheckAutoResponse(myAutoQueue);
-            if (count > 0)
+            lock (myAutoQueue)
             {
-                byte tb = myAutoQueue.Peek();
-
-                for (int i = 0; i < count; ++i)
+                int count = CheckAutoResponse(myAutoQueue);
+                if (count > 0)
                 {
-                    response += string.Format("{0:X2}", myAutoQueue.Dequeue());
+                    byte tb = myAutoQueue.Peek();
+
+                    for (int i = 0; i < count; ++i)
+                    {
+                        response += string.Format("{0:X2}", myAutoQueue.Dequeue());
+                    }
+                    response += "\r\n";
                 }
-                response += "\r\n";
             }
             return response;
         }
@@ -2338,13 +2416,13 @@ namespace WELRATRA
             else if (lMELLENEXtate == (int)MELLENEX_STATE.MELLENEX_COMMAND)
             {
                 // If turning reporting off fails, it is tried once more after 200 ms, and command
-                // mode is then entered whatever that second attempt returns.
+                // mode is entered whatever that second attempt returns.
                 if (!SetAutoReporting(false))//dangerous here
                 {
                     System.Threading.Thread.Sleep(200);
                     SetAutoReporting(false);
-                    return base.SetMELLENEXtate(lMELLENEXtate);
                 }
+                return base.SetMELLENEXtate(lMELLENEXtate);
             }
             else
             {

@@ -201,6 +201,12 @@ namespace WELRATRA
             {
                 components.Dispose();
             }
+            // An open log file is closed with the widget.
+            if (disposing && (myStream != null))
+            {
+                myStream.Close();
+                myStream = null;
+            }
             base.Dispose(disposing);
         }
 

@@ -18,7 +18,7 @@ namespace WELRATRA
         public Widget_Energy(EMC_DEVICE lDevice)
         {
             InitializeComponent();
-            myDevice = lDevice;
+            SetDevice(lDevice);
         }
 
         public void SetDevice(EMC_DEVICE lDevice)
