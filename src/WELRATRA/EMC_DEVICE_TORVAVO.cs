@@ -778,7 +778,7 @@ namespace WELRATRA
             // this is A5 00 03 aH aL 08 cs, which is 7 bytes.
             int req_len = 7 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)0x80 : (byte)0;
+            rsp[1] = multi_point ? (byte)(0x80 | READ_XRAM_CMD) : READ_XRAM_CMD;
             rsp[2] = device_address;
             // When multi_point is false this index is 2, so the length overwrites the address byte
             // just written. The device address is therefore only sent in multi-point mode. The
@@ -846,7 +846,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)0x80 : (byte)0;
+            rsp[1] = multi_point ? (byte)(0x80 | READ_XRAM_CMD) : READ_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = 0x03;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -894,7 +894,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)0x80 : (byte)0;
+            rsp[1] = multi_point ? (byte)(0x80 | READ_XRAM_CMD) : READ_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = 0x03;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -939,7 +939,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)0x80 : (byte)0;
+            rsp[1] = multi_point ? (byte)(0x80 | READ_XRAM_CMD) : READ_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = 0x03;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -983,7 +983,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)0x80 : (byte)0;
+            rsp[1] = multi_point ? (byte)(0x80 | READ_XRAM_CMD) : READ_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = 0x03;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -1037,7 +1037,7 @@ namespace WELRATRA
             // marks a write.
             int req_len = 7 + 8 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | 0x10) : (byte)0x10;
+            rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
             // The length byte counts address high, address low, width and the 8 data bytes, which
             // is 11.
@@ -1087,7 +1087,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | 0x10) : (byte)0x10;
+            rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
             // The length is the data width plus the 3 address and width bytes.
             rsp[2 + (multi_point ? 1 : 0)] = (byte)(4 + 3);
@@ -1131,7 +1131,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + 3 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | 0x10) : (byte)0x10;
+            rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = (byte)(3 + 3);
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -1173,7 +1173,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 7 + 2 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | 0x10) : (byte)0x10;
+            rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
             rsp[2 + (multi_point ? 1 : 0)] = (byte)(2 + 3);;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
@@ -1214,7 +1214,7 @@ namespace WELRATRA
 	        byte [] rsp = new byte[256];
 		    int req_len = 7 + 1 + (multi_point ? 1 : 0);
 		    rsp[0]=START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | 0x10) : (byte)0x10; 
+            rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD; 
 			rsp[2]=device_address; 
             rsp[2 + (multi_point ? 1 : 0)] = (byte)(1 + 3); ;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
