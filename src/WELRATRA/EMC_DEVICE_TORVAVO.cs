@@ -229,7 +229,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = CF_ADDR[(int)phase];
+                addr = CF_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -257,7 +257,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = PF_ADDR[(int)phase];
+                addr = PF_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -287,7 +287,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = PH_ADDR[(int)phase];
+                addr = PH_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -316,7 +316,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = V_ADDR[(int)phase];
+                addr = V_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -342,7 +342,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = I_ADDR[(int)phase];
+                addr = I_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -365,7 +365,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = P_ADDR[(int)phase];
+                addr = P_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -388,7 +388,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = Q_ADDR[(int)phase];
+                addr = Q_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -411,7 +411,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = S_ADDR[(int)phase];
+                addr = S_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -456,7 +456,7 @@ namespace WELRATRA
                 double exp = GetEPE(phase, ref epe);
                 // The 64-bit raw values are subtracted whole, while each double uses only its
                 // upper 32 bits.
-                retu = (ulong)(epe - eps);
+                retu = epe - eps;
                 return exp - imp;
             }
             catch
@@ -529,7 +529,7 @@ namespace WELRATRA
             {
                 uint data = 0;
                 double ret_data = 0;
-                int addr = EPI_ADDR[(int)phase];
+                int addr = EPI_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -557,7 +557,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = EPI_ADDR[(int)phase];
+                addr = EPI_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -584,7 +584,7 @@ namespace WELRATRA
             {
                 uint data = 0;
                 double ret_data = 0;
-                int addr = EPE_ADDR[(int)phase];
+                int addr = EPE_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -598,7 +598,7 @@ namespace WELRATRA
                 ret_data = data / 1000.0;
 
                 //return the raw energy too
-                retu = (uint)data;
+                retu = data;
                 return ret_data;
             }
             catch
@@ -612,7 +612,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = EPE_ADDR[(int)phase];
+                addr = EPE_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -637,7 +637,7 @@ namespace WELRATRA
                 double imp = GetEQI(phase, ref iqs);
                 ulong iqe = 0;
                 double exp = GetEQE(phase, ref iqe);
-                retu = (ulong)(iqe - iqs);
+                retu = iqe - iqs;
                 return exp - imp;
             }
             catch
@@ -651,7 +651,7 @@ namespace WELRATRA
             {
                 uint data = 0;
                 double ret_data = 0;
-                int addr = EQI_ADDR[(int)phase];
+                int addr = EQI_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -662,10 +662,10 @@ namespace WELRATRA
                 }
 
                 //uint in mWs
-                ret_data = (UInt64)data / 1000.0;
+                ret_data = data / 1000.0;
 
                 //return the raw energy too
-                retu = (uint)data;
+                retu = data;
                 return ret_data;
             }
             catch
@@ -679,7 +679,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = EQI_ADDR[(int)phase];
+                addr = EQI_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -702,7 +702,7 @@ namespace WELRATRA
             {
                 uint data = 0;
                 double ret_data = 0;
-                int addr = EQE_ADDR[(int)phase];
+                int addr = EQE_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -713,7 +713,7 @@ namespace WELRATRA
                 }
 
                 //uint in mWs
-                ret_data = (UInt64)data / 1000.0;
+                ret_data = data / 1000.0;
 
                 //return the raw energy too
                 retu = data;
@@ -730,7 +730,7 @@ namespace WELRATRA
             {
                 double val = 0;
                 int addr;
-                addr = EQE_ADDR[(int)phase];
+                addr = EQE_ADDR[phase];
                 if (addr < 0)
                 {
                     return 0;
@@ -1090,7 +1090,7 @@ namespace WELRATRA
             rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
             // The length is the data width plus the 3 address and width bytes.
-            rsp[2 + (multi_point ? 1 : 0)] = (byte)(4 + 3);
+            rsp[2 + (multi_point ? 1 : 0)] = 4 + 3;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
             rsp[4 + (multi_point ? 1 : 0)] = (byte)(addr & 0xFF);
             rsp[5 + (multi_point ? 1 : 0)] = 0x04;
@@ -1133,7 +1133,7 @@ namespace WELRATRA
             rsp[0] = START_CODE;
             rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
-            rsp[2 + (multi_point ? 1 : 0)] = (byte)(3 + 3);
+            rsp[2 + (multi_point ? 1 : 0)] = 3 + 3;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
             rsp[4 + (multi_point ? 1 : 0)] = (byte)(addr & 0xFF);
             rsp[5 + (multi_point ? 1 : 0)] = 0x03;
@@ -1175,7 +1175,7 @@ namespace WELRATRA
             rsp[0] = START_CODE;
             rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD;
             rsp[2] = device_address;
-            rsp[2 + (multi_point ? 1 : 0)] = (byte)(2 + 3);;
+            rsp[2 + (multi_point ? 1 : 0)] = 2 + 3;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
             rsp[4 + (multi_point ? 1 : 0)] = (byte)(addr & 0xFF);
             rsp[5 + (multi_point ? 1 : 0)] = 0x02;
@@ -1216,7 +1216,7 @@ namespace WELRATRA
 		    rsp[0]=START_CODE;
             rsp[1] = multi_point ? (byte)(0x80 | WRITE_XRAM_CMD) : WRITE_XRAM_CMD; 
 			rsp[2]=device_address; 
-            rsp[2 + (multi_point ? 1 : 0)] = (byte)(1 + 3); ;
+            rsp[2 + (multi_point ? 1 : 0)] = 1 + 3;
             rsp[3 + (multi_point ? 1 : 0)] = (byte)((addr >> 8) & 0xFF);
             rsp[4 + (multi_point ? 1 : 0)] = (byte)(addr & 0xFF);
             rsp[5 + (multi_point ? 1 : 0)] = 0x01;
@@ -1348,7 +1348,7 @@ namespace WELRATRA
             // checksum. With one payload byte and no multi-point byte, that is 5 bytes.
             int req_len = 5 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | AUTO_CMD) : (byte)(AUTO_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | AUTO_CMD) : AUTO_CMD;
             rsp[2] = device_address;
             // Offsets from the end keep the payload placement correct whether or not the
             // multi-point address byte is present.
@@ -1391,7 +1391,7 @@ namespace WELRATRA
             // A command with no payload sends a length byte of 0 followed by the checksum.
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | RESET_CMD) : (byte)(RESET_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | RESET_CMD) : RESET_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1438,7 +1438,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 5 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | FLASH_CMD) : (byte)(FLASH_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | FLASH_CMD) : FLASH_CMD;
             rsp[2] = device_address;
             rsp[req_len - 3] = 1;
             // The payload is inverted relative to CE: chip erase sends 0, and otherwise 1 is sent.
@@ -1503,7 +1503,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | VER_CMD) : (byte)(VER_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | VER_CMD) : VER_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1553,7 +1553,7 @@ namespace WELRATRA
             // length 0, checksum.
             int req_len = (4 + 1);
             rsp[0] = START_CODE;
-            rsp[1] = (byte)(READ_DEV_ADDR_CMD);
+            rsp[1] = READ_DEV_ADDR_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1642,7 +1642,7 @@ namespace WELRATRA
 	        byte [] rsp = new byte[256];
             int req_len = (4 + 2 + (multi_point ? 1 : 0));
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | CAL_CMD) : (byte)(CAL_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | CAL_CMD) : CAL_CMD;
 	        rsp[2]=device_address; 
             // The payload is 2 bytes, high byte first, so only the low 16 bits of cal_data are
             // sent.
@@ -1704,7 +1704,7 @@ namespace WELRATRA
             // 1 + 4 bytes: one payload byte in the usual command frame.
             int req_len = 1 + 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | MINMAX_CMD) : (byte)(MINMAX_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | MINMAX_CMD) : MINMAX_CMD;
 	        rsp[2]=device_address; 
             rsp[req_len - 3] = 1;
             rsp[req_len - 2] = control;
@@ -1751,7 +1751,7 @@ namespace WELRATRA
 	        byte [] rsp = new byte[256];
             int req_len = 1 + 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | ACCUM_CMD) : (byte)(ACCUM_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | ACCUM_CMD) : ACCUM_CMD;
 	        rsp[2]=device_address; 
             rsp[req_len-3] = 1;
             rsp[req_len-2] = control;
@@ -1791,7 +1791,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | SAVE_EEPROM_CMD) : (byte)(SAVE_EEPROM_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | SAVE_EEPROM_CMD) : SAVE_EEPROM_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1830,7 +1830,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | RESTORE_EEPROM_CMD) : (byte)(RESTORE_EEPROM_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | RESTORE_EEPROM_CMD) : RESTORE_EEPROM_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1869,7 +1869,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | CLEAR_ACCUM_CMD) : (byte)(CLEAR_ACCUM_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | CLEAR_ACCUM_CMD) : CLEAR_ACCUM_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -1918,7 +1918,7 @@ namespace WELRATRA
 		    byte [] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | BOOTLOADER_CMD) : (byte)(BOOTLOADER_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | BOOTLOADER_CMD) : BOOTLOADER_CMD;
 		    rsp[2]=device_address;	
             rsp[req_len-2]=0;		
             rsp[req_len-1]=CalculateCheckSum(rsp,req_len-1); 
@@ -1956,7 +1956,7 @@ namespace WELRATRA
             byte[] rsp = new byte[256];
             int req_len = 4 + (multi_point ? 1 : 0);
             rsp[0] = START_CODE;
-            rsp[1] = multi_point ? (byte)(0x80 | RELAY_CMD) : (byte)(RELAY_CMD);
+            rsp[1] = multi_point ? (byte)(0x80 | RELAY_CMD) : RELAY_CMD;
             rsp[2] = device_address;
             rsp[req_len - 2] = 0;
             rsp[req_len - 1] = CalculateCheckSum(rsp, req_len - 1);
@@ -2058,7 +2058,7 @@ namespace WELRATRA
 	        // lowering e from 23 for each step. Example: 1.0 needs 23 doublings to reach 8388608,
 	        // which leaves e = 0 and m = 0x800000. After masking and biasing, that gives
 	        // 0x3F800000.
-	        if(ddata <= (double) (0x7fffff))//number is less than what a normal double with exponent of 0 can handle
+	        if(ddata <= 0x7fffff)//number is less than what a normal double with exponent of 0 can handle
 	        {
 
 		        // An input of 0 never grows, so e falls below -127 and the function returns 0.
@@ -2098,7 +2098,7 @@ namespace WELRATRA
 	        }
             // The exponent is stored biased by 127 in bits 23..30. The sign goes into bit 31.
             e += 127;//maintain an 8 bit exponent centered at 0 store in 0xff000000
-            udata |= (UInt32)((s == true) ? (0x80000000) : (0x00000000));
+            udata |= (s == true) ? (0x80000000) : (0x00000000);
             udata |= (UInt32)(e << 23);
             // Only the low 23 mantissa bits are stored. The leading 1 is implied by the format.
             udata |= m&0x7fffff;
@@ -2225,11 +2225,11 @@ namespace WELRATRA
                     {
                         // The state is set before the frame is checked, and setting an auto state
                         // sends an auto-reporting request to the device.
-                        if ((int)tb == (int)AUTO_FULL_CODE)
+                        if (tb == AUTO_FULL_CODE)
                         {
                             base.SetMELLENEXtate((int)MELLENEX_STATE.MELLENEX_AUTO_FULL);
                         }
-                        if ((int)tb == (int)AUTO_PMBUS_CODE)
+                        if (tb == AUTO_PMBUS_CODE)
                         {
                             base.SetMELLENEXtate((int)MELLENEX_STATE.MELLENEX_AUTO_PMBUS);
                         }
@@ -2380,8 +2380,6 @@ namespace WELRATRA
                 int count = CheckAutoResponse(myAutoQueue);
                 if (count > 0)
                 {
-                    byte tb = myAutoQueue.Peek();
-
                     for (int i = 0; i < count; ++i)
                     {
                         response += string.Format("{0:X2}", myAutoQueue.Dequeue());
