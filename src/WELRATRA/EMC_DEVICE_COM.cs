@@ -750,8 +750,8 @@ namespace WELRATRA
                 {
                     for (i = 0; i < cmd.Length; i++)
                     {
-                        // Casting to byte keeps only the low 8 bits of each char. The bulk path at
-                        // 692 instead uses the port's string encoding, so non-ASCII text can
+                        // Casting to byte keeps only the low 8 bits of each char. The bulk path
+                        // above instead uses the port's string encoding, so non-ASCII text can
                         // differ between the two paths.
                         myConnection.WriteByte((byte)cmd[i]);
                         myConnection.Flush();
@@ -820,7 +820,6 @@ namespace WELRATRA
         {
             int readCount = 0;
             int rxnow = 0;
-            readCount = 0;
             for (readCount = 0; readCount < count; readCount++)
             {
                 // The bound is checked against lbuf.Length rather than offset + readCount, so a
@@ -874,7 +873,6 @@ namespace WELRATRA
         {
             int readCount = 0;
             int rxnow = 0;
-            readCount = 0;
             for (readCount = 0; readCount < count; readCount++)
             {
                 if (readCount >= lbuf.Length)
@@ -952,7 +950,6 @@ namespace WELRATRA
         {
             int readCount = 0;
             int rxnow = 0;
-            readCount = 0;
             for (readCount = 0; readCount < count; readCount++)
             {
                 if (readCount >= lbuf.Length)
@@ -1002,7 +999,6 @@ namespace WELRATRA
         {
             int readCount = 0;
             int rxnow = 0;
-            readCount = 0;
             for (readCount = 0; readCount < count; readCount++)
             {
                 if (readCount >= lbuf.Length)
