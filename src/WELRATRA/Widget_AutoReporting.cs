@@ -58,9 +58,9 @@ namespace WELRATRA
         private void buttonAutoReportingOff_Click(object sender, EventArgs e)
         {
             textBoxResponse.Text = "";
-            // Success is judged by the returned value matching the requested state: 2 for off, 3
-            // for on.
-            if (myDevice.SetMELLENEXtate(2) == 2)
+            // Success is judged by the returned value matching the requested state: INTERACTIVE
+            // for off, AUTOREPORT for on.
+            if (myDevice.SetMELLENEXtate(EMC_DEVICE_COM.INTERACTIVE) == EMC_DEVICE_COM.INTERACTIVE)
             {
                 textBoxResponse.Text = "OK";
             }
@@ -73,7 +73,7 @@ namespace WELRATRA
         private void buttonAutoReportingOn_Click(object sender, EventArgs e)
         {
             textBoxResponse.Text = "";
-            if (myDevice.SetMELLENEXtate(3) == 3)
+            if (myDevice.SetMELLENEXtate(EMC_DEVICE_COM.AUTOREPORT) == EMC_DEVICE_COM.AUTOREPORT)
             {
                 textBoxResponse.Text = "OK";
             }
@@ -94,8 +94,7 @@ namespace WELRATRA
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string w = "";
-             w = myDevice.ReadExistingLineAuto();
+            string w = myDevice.ReadExistingLineAuto();
             // An empty string marks that nothing is left to read.
             while (w != "")
             {
