@@ -109,8 +109,7 @@ namespace MELLENEX
         {
             if (ms != 0)
             {
-                DateTime now = DateTime.Now;
-                DateTime endit = now.AddMilliseconds((double) ms);
+                DateTime endit = DateTime.Now.AddMilliseconds(ms);
                 do
                 {
                 } while (endit > DateTime.Now);

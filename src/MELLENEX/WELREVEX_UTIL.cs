@@ -95,8 +95,7 @@ namespace MELLENEX
         public void Wait(int ms)
         {
 
-            DateTime start = System.DateTime.Now;
-            DateTime end = start.AddMilliseconds(ms);
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
             do
             {
             } while (end > DateTime.Now);

@@ -313,7 +313,7 @@ namespace WELRATRA
         private void InitializeCommon()
         {
             textBoxProductName.Text = Application.ProductName;
-            textBoxProductVersion.Text = Application.ProductVersion.ToString();
+            textBoxProductVersion.Text = Application.ProductVersion;
             // The DC page is built only when a device supports DC; null here means "not built
             // yet", which AddDC and RemoveDC rely on.
             tabPageDC = null;

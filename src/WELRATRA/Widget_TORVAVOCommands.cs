@@ -133,7 +133,7 @@ namespace WELRATRA
                     return;
                 }
 
-                if (myDevice.SetDeviceAddress((byte)(dataIn & 0xFF))) {
+                if (myDevice.SetDeviceAddress(dataIn)) {
                     textBoxResponse.Text = string.Format("PASS : Device Address Set");
                 } else {
                     textBoxResponse.Text = string.Format("FAIL:" + myDevice.GetErrorText());
